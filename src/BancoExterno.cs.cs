@@ -22,7 +22,7 @@ namespace SisPon.cs
 
         public BancoExterno()
         {
-            conn = new MySqlConnection(connectionstring);
+            conn = new MySqlConnection(Properties.Settings.Default.conexaoLicencas);
             conn.Open();            
         }
 

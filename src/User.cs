@@ -333,7 +333,7 @@ namespace SisPon.cs
                         smtp.UseDefaultCredentials = false;
                         smtp.EnableSsl = false;
                         smtp.Credentials = new NetworkCredential("notificacao@mail.example", "<SMTP_PASSWORD>");
-                        smtp.Host = "mail.example";
+                        smtp.Host = Properties.Settings.Default.servidorEmail;
                         smtp.Send(mail);
                     }
                     catch (Exception ex)
@@ -361,7 +361,7 @@ namespace SisPon.cs
                         smtp.UseDefaultCredentials = false;
                         smtp.EnableSsl = false;
                         smtp.Credentials = new NetworkCredential("notificacao@mail.example", "<SMTP_PASSWORD>");
-                        smtp.Host = "mail.example";
+                        smtp.Host = Properties.Settings.Default.servidorEmail;
                         smtp.Send(mail);
                     }
                     catch (Exception ex)
