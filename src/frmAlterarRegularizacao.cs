@@ -37,13 +37,11 @@ namespace SisPon.cs
         }
 
         /// <summary>
-        /// Stores the edited time on the correction's own date, then approves it.
+        /// Tells the outcome and closes.
         /// </summary>
-        private void btnaprovar_Click(object sender, EventArgs e)
+        private void conclui(bool sucesso)
         {
-            m.Inputhour = m.Inputhour.Date + dtphora.Value.TimeOfDay;
-
-            if (m.alteraHora() > 0 && m.regularizarMoviment(typemoviment, idmoviment) > 0)
+            if (sucesso)
             {
                 MessageBox.Show("Sucesso!", "SisPon", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -54,17 +52,18 @@ namespace SisPon.cs
             Close();
         }
 
+        /// <summary>
+        /// Stores the edited time on the correction's own date, then approves it.
+        /// </summary>
+        private void btnaprovar_Click(object sender, EventArgs e)
+        {
+            m.Inputhour = m.Inputhour.Date + dtphora.Value.TimeOfDay;
+            conclui(m.alteraHora() > 0 && m.regularizarMoviment(typemoviment, idmoviment) > 0);
+        }
+
         private void btnrecusar_Click(object sender, EventArgs e)
         {
-            if (m.deletarMoviment() > 0)
-            {
-                MessageBox.Show("Sucesso!", "SisPon", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            }
-            else
-            {
-                MessageBox.Show("Ocorreu um erro!", "SisPon", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            Close();
+            conclui(m.deletarMoviment() > 0);
         }
     }
 }

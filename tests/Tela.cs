@@ -15,7 +15,8 @@ namespace SisPon.Tests
     /// <summary>
     /// Each test starts from empty tables, on Program.conn opened from the setting as Main does.
     /// Message boxes are modal: Tela closes each one as it opens and records its text in
-    /// Mensagens, cancels the other dialogs of Windows Forms (the print dialog), and runs on a dialog that the screen opens what AoAbrir asked for.
+    /// Mensagens, cancels the other dialogs of Windows Forms (the print dialog), and runs
+    /// on a dialog that the screen opens what AoAbrir asked for.
     /// </summary>
     public abstract class Tela : IDisposable
     {
@@ -24,7 +25,8 @@ namespace SisPon.Tests
 
         protected readonly List<string> Mensagens = new List<string>();
         private readonly Dictionary<Type, Action<Form>> acoes = new Dictionary<Type, Action<Form>>();
-        private readonly Timer timer = new Timer { Interval = 20 };
+        // One at a time: a test whose constructor failed leaves its timer to the next test to stop.
+        private static Timer timer;
 
         protected Tela()
         {
@@ -34,6 +36,8 @@ namespace SisPon.Tests
                 Program.conn.Open();
             }
             Sql("TRUNCATE enterprise, departament, tb_user, biometria, workday, moviment, hourbank, absence, holiday RESTART IDENTITY;");
+            timer?.Dispose();
+            timer = new Timer { Interval = 20 };
             timer.Tick += verifica;
             timer.Start();
         }
@@ -61,11 +65,21 @@ namespace SisPon.Tests
         }
 
         /// <summary>
-        /// Runs acao, once, on the next form of type T that opens.
+        /// Runs acao, once, on the next form of type T that opens, then closes that form.
         /// </summary>
         protected void AoAbrir<T>(Action<T> acao) where T : Form
         {
-            acoes[typeof(T)] = f => acao((T)f);
+            acoes[typeof(T)] = f =>
+            {
+                try
+                {
+                    acao((T)f);
+                }
+                finally
+                {
+                    f.Close();
+                }
+            };
         }
 
         protected static T Abre<T>(T form) where T : Form
