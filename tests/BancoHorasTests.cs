@@ -21,6 +21,7 @@ namespace SisPon.Tests
             Assert.Equal(0L, Sql("SELECT count(*) FROM hourbank;"));
 
             cmb.SelectedIndex = 0;
+            // 12,50 typed into the mask "#9999,99", its first three places left blank.
             Controle<MaskedTextBox>(f, "txtAcumulado").Text = "___12,50";
             salvar.PerformClick();
 
