@@ -37,7 +37,7 @@ namespace SisPon.cs
 
         /// <summary>
         /// Loads the pending corrections for iduser. Only the grid loses the idmoviment and iduser
-        /// columns; ds.Tables[0] keeps them, and its rows stay in step with the grid rows.
+        /// columns; ds.Tables[0] keeps them, and its DefaultView holds the rows in the grid's order.
         /// </summary>
         private void frmAnalisaRegularizacao_Load(object sender, EventArgs e)
         {
@@ -55,15 +55,19 @@ namespace SisPon.cs
 
         private void gdmoviment_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double-click on a column header gives row -1: there is no movement to open.
+            if (e.RowIndex < 0)
+                return;
+
             frmAlterarRegularizacao f = new frmAlterarRegularizacao();
 
-            // Reads column 0 of the table, not of the grid, as the movement id. This relies on the
-            // query returning idmoviment first.
-            f.Idmoviment = Convert.ToInt32(ds.Tables[0].Rows[e.RowIndex][0]);
+            // Reads column 0 of the table's view, not of the grid, as the movement id. The view
+            // follows the grid's sorting. This relies on the query returning idmoviment first.
+            f.Idmoviment = Convert.ToInt32(ds.Tables[0].DefaultView[e.RowIndex][0]);
 
             // Turns the displayed type label back into its movement code. A label not listed here
             // leaves f.Typemoviment unset.
-            switch (ds.Tables[0].Rows[e.RowIndex]["typemoviment"].ToString())
+            switch (ds.Tables[0].DefaultView[e.RowIndex]["typemoviment"].ToString())
             {
                 case "Entrada": f.Typemoviment = "ME";
                     break;
@@ -84,6 +88,7 @@ namespace SisPon.cs
             }
 
             f.ShowDialog();
+            f.Dispose();
             // Reloads the grid after the dialog closes so that changes made there are shown.
             frmAnalisaRegularizacao_Load(sender, e);
         }
@@ -107,6 +112,14 @@ namespace SisPon.cs
                     case "Entrada Noturna": tipomoviment = "MEN";
                         break;
                     case "Saída Noturna": tipomoviment = "MSN";
+                        break;
+                    case "Entrada no feriado": tipomoviment = "FEDE";
+                        break;
+                    case "Entrada noturna no feriado": tipomoviment = "FEDEN";
+                        break;
+                    case "Saída no feriado": tipomoviment = "FEDS";
+                        break;
+                    case "Saída noturna no feriado": tipomoviment = "FEDSN";
                         break;
                 }
 

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -48,11 +49,13 @@ namespace SisPon.Tests
         [Fact]
         public void AprovarTodosViramBatidasComSeusCodigos()
         {
+            Sql("INSERT INTO moviment (iduser, numbday, inputhour, typemoviment) VALUES (1, 4, @p0, @p1);", new DateTime(2026, 3, 4, 9, 0, 0), "Saída no feriado");
             Controle<Button>(abreDoFuncionario1(), "btnaprovartodos").PerformClick();
 
             Assert.Equal(1L, Sql("SELECT count(*) FROM moviment;"));
             Assert.Equal("ME 03/03/2026 08:00", workday(1));
             Assert.Equal("MSN 03/03/2026 23:30", workday(2));
+            Assert.Equal("FEDS 04/03/2026 09:00", workday(3));
         }
 
         [Fact]
@@ -82,6 +85,25 @@ namespace SisPon.Tests
             Assert.Equal(new[] { "Sucesso!" }, Mensagens);
             Assert.Equal("MSN 03/03/2026 22:15", workday(1));
             Assert.Equal(1, Controle<DataGridView>(f, "gdmoviment").Rows.Count);
+        }
+
+        /// <summary>
+        /// A double-click on the header opens nothing; on a sorted list it opens the row shown.
+        /// </summary>
+        [Fact]
+        public void DuploCliqueAbreALinhaMostrada()
+        {
+            frmAnalisaRegularizacao f = abreDoFuncionario1();
+            DataGridView grade = Controle<DataGridView>(f, "gdmoviment");
+            // Windows raises the event for a header too, with row -1; Mono's grid does not raise it.
+            typeof(frmAnalisaRegularizacao).GetMethod("gdmoviment_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(f, new object[] { grade, new DataGridViewCellEventArgs(0, -1) });
+            grade.Sort(grade.Columns["inputhour"], ListSortDirection.Descending);
+            AoAbrir<frmAlterarRegularizacao>(d => Controle<Button>(d, "btnaprovar").PerformClick());
+            duploClique(f, 0);
+
+            Assert.Equal(new[] { "Sucesso!" }, Mensagens);
+            Assert.Equal("MSN 03/03/2026 23:30", workday(1));
         }
 
         [Fact]
