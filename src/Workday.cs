@@ -40,7 +40,7 @@ namespace SisPon.cs
             string sql = "UPDATE workday SET numbday = ?numbday, typemoviment = '?typemoviment', inputhour = '?inputhour' WHERE idworkday = ?idworkday;";
             sql = sql.Replace("?numbday", this.numbday.ToString());
             sql = sql.Replace("?typemoviment", this.typemoviment.Replace("'", "''"));
-            sql = sql.Replace("?inputhour", this.inputhour.ToString("dd-MM-yyyy HH:mm:ss"));
+            sql = sql.Replace("?inputhour", this.inputhour.ToString("yyyy-MM-dd HH:mm:ss"));
             sql = sql.Replace("?idworkday", this.idworkday.ToString());
 
             Banco bd = new Banco();

@@ -186,7 +186,9 @@ namespace SisPon.Tests
         [Fact]
         public void EmpresaGravaELe()
         {
+            Sql("SET DateStyle = 'ISO, MDY';");
             Assert.True(empresa("Primeira").insertEnterprise());
+            Sql("RESET DateStyle;");
             Assert.True(empresa("Segunda").insertEnterprise());
 
             Enterprise e = new Enterprise().getEnterprise();
@@ -217,7 +219,9 @@ namespace SisPon.Tests
             Assert.Equal(new object[] { 1, 1, "S", new DateTime(2026, 3, 1, 13, 0, 0) }, new object[] { w.Iduser, w.Numbday, w.Typemoviment, w.Inputhour });
             w.Inputhour = new DateTime(2026, 3, 4, 10, 15, 0);
             w.Numbday = 4;
+            Sql("SET DateStyle = 'ISO, MDY';");
             Assert.Equal(1, w.updateWorkday());
+            Sql("RESET DateStyle;");
             Assert.Equal(new DateTime(2026, 3, 4, 10, 15, 0), Sql("SELECT inputhour FROM workday WHERE idworkday = 2;"));
 
             w = new Workday { Iduser = 1, Numbday = 1 };
