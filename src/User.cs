@@ -331,7 +331,7 @@ namespace SisPon.cs
 
                         smtp.Port = 26;
                         smtp.UseDefaultCredentials = false;
-                        smtp.EnableSsl = false;
+                        smtp.EnableSsl = true;
                         smtp.Credentials = new NetworkCredential("notificacao@mail.example", "<SMTP_PASSWORD>");
                         smtp.Host = Properties.Settings.Default.servidorEmail;
                         smtp.Send(mail);
@@ -359,7 +359,7 @@ namespace SisPon.cs
 
                         smtp.Port = 26;
                         smtp.UseDefaultCredentials = false;
-                        smtp.EnableSsl = false;
+                        smtp.EnableSsl = true;
                         smtp.Credentials = new NetworkCredential("notificacao@mail.example", "<SMTP_PASSWORD>");
                         smtp.Host = Properties.Settings.Default.servidorEmail;
                         smtp.Send(mail);

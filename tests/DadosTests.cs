@@ -3,9 +3,13 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading.Tasks;
+using Mono.Security.X509;
 using SisPon.cs;
 using Xunit;
 
@@ -110,7 +114,24 @@ namespace SisPon.Tests
         }
 
         /// <summary>
-        /// Takes one mail on port 26 of this machine and returns the whole conversation.
+        /// The mail server's own certificate, made for the test and trusted by it alone.
+        /// </summary>
+        private static readonly X509Certificate2 certificado = criaCertificado();
+
+        private static X509Certificate2 criaCertificado()
+        {
+            RSA chave = new RSACryptoServiceProvider(2048);
+            X509CertificateBuilder construtor = new X509CertificateBuilder(3) { SerialNumber = new byte[] { 1 }, IssuerName = "CN=localhost", SubjectName = "CN=localhost",
+                NotBefore = DateTime.Now.AddDays(-1), NotAfter = DateTime.Now.AddDays(1), SubjectPublicKey = chave };
+            PKCS12 pacote = new PKCS12 { Password = "teste" };
+            pacote.AddCertificate(new Mono.Security.X509.X509Certificate(construtor.Sign(chave)));
+            pacote.AddPkcs8ShroudedKeyBag(chave);
+            return new X509Certificate2(pacote.GetBytes(), "teste");
+        }
+
+        /// <summary>
+        /// Takes one mail on port 26 of this machine, offering STARTTLS, and returns the whole
+        /// conversation.
         /// </summary>
         private static Task<string> servidorDeEmail()
         {
@@ -122,13 +143,27 @@ namespace SisPon.Tests
                 using (TcpClient cliente = escuta.AcceptTcpClient())
                 {
                     escuta.Stop();
-                    StreamReader leitor = new StreamReader(cliente.GetStream());
-                    StreamWriter escritor = new StreamWriter(cliente.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+                    Stream canal = cliente.GetStream();
+                    StreamReader leitor = new StreamReader(canal);
+                    StreamWriter escritor = new StreamWriter(canal) { AutoFlush = true, NewLine = "\r\n" };
                     escritor.WriteLine("220 localhost");
+                    bool dados = false;
                     for (string linha = leitor.ReadLine(); linha != null && !linha.StartsWith("QUIT"); linha = leitor.ReadLine())
                     {
                         conversa.AppendLine(linha);
-                        escritor.WriteLine(linha.StartsWith("DATA") ? "354 envie" : linha == "." ? "250 recebido" : "250 ok");
+                        if (dados && linha != ".")
+                        {
+                            continue;
+                        }
+                        dados = linha.StartsWith("DATA");
+                        escritor.WriteLine(linha.StartsWith("EHLO") ? "250-localhost\r\n250 STARTTLS" : linha == "STARTTLS" ? "220 pronto" : dados ? "354 envie" : linha == "." ? "250 recebido" : "250 ok");
+                        if (linha == "STARTTLS")
+                        {
+                            SslStream cifrado = new SslStream(canal);
+                            cifrado.AuthenticateAsServer(certificado);
+                            leitor = new StreamReader(cifrado);
+                            escritor = new StreamWriter(cifrado) { AutoFlush = true, NewLine = "\r\n" };
+                        }
                     }
                     escritor.WriteLine("221 tchau");
                 }
@@ -141,14 +176,19 @@ namespace SisPon.Tests
         {
             usuarios();
             Program.IDuser = 2;
+            ServicePointManager.ServerCertificateValidationCallback = (s, c, cadeia, erros) => c.GetCertHashString() == certificado.GetCertHashString();
             Task<string> conversa = servidorDeEmail();
             new User().notificaEmail("Seu ponto foi ajustado", "Ponto");
+            // The credentials go only inside TLS: STARTTLS comes right after the greeting.
+            Assert.Matches("^EHLO .*\r?\nSTARTTLS\r?\n", conversa.Result);
             Assert.Contains("RCPT TO:<bia@empresa>", conversa.Result);
             Assert.Contains("Subject: Ponto", conversa.Result);
             Assert.Contains("Seu ponto foi ajustado", conversa.Result);
 
             conversa = servidorDeEmail();
             new User().notificaEmail("caio@empresa", "Banco de horas fechado", "Banco");
+            ServicePointManager.ServerCertificateValidationCallback = null;
+            Assert.Matches("^EHLO .*\r?\nSTARTTLS\r?\n", conversa.Result);
             Assert.Contains("RCPT TO:<caio@empresa>", conversa.Result);
             Assert.Contains("Subject: Banco", conversa.Result);
             Assert.Contains("Banco de horas fechado", conversa.Result);
