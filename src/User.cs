@@ -172,7 +172,7 @@ namespace SisPon.cs
             this.iddepartament = Convert.ToInt32(aux["iddepartament"]);
             this.iduser = Convert.ToInt32(aux["iduser"]);
             this.nameuser = aux["nameuser"].ToString();
-            this.passworduser = aux["nameuser"].ToString();
+            this.passworduser = aux["passworduser"].ToString();
             this.pis = aux["pis"].ToString();
             this.typeuser = Convert.ToInt32(aux["typeuser"]);
             this.email = aux["email"].ToString().Replace("]", "'");
