@@ -81,7 +81,7 @@ CREATE TABLE IF NOT EXISTS absence (
     iduser integer,
     numbday integer,
     dtabsence date,
-    absencetime real
+    absencetime double precision
 );
 
 CREATE TABLE IF NOT EXISTS holiday (

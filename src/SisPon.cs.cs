@@ -76,9 +76,7 @@ namespace SisPon.cs
             System.Data.DataSet res = b.Query(sql);
             if (res.Tables[0].Rows.Count > 0)
             {
-                // The value is read as a single and widened to double, so it may carry float
-                // rounding, for example 0.1 becoming 0.100000001.
-                return Convert.ToSingle(res.Tables[0].Rows[0]["absencetime"]);
+                return Convert.ToDouble(res.Tables[0].Rows[0]["absencetime"]);
             }
             return 0D;
         }
