@@ -114,9 +114,11 @@ namespace SisPon.cs
 
         private void btnexcluir_Click(object sender, EventArgs e)
         {
-            // The counter goes back to finger 1 even when no rows are deleted.
+            // The counter goes back to finger 1 even when no rows are deleted, and enrolling is
+            // offered again.
             numbiometria = 1;
             labelnum.Text = numbiometria.ToString();
+            btncadastrar.Enabled = btnignorar.Enabled = true;
             Biometria b = new Biometria();
             b.Iduser = iduser;
 
