@@ -155,15 +155,17 @@ namespace SisPon.Tests
                         {
                             continue;
                         }
-                        dados = linha.StartsWith("DATA");
-                        escritor.WriteLine(linha.StartsWith("EHLO") ? "250-localhost\r\n250 STARTTLS" : linha == "STARTTLS" ? "220 pronto" : dados ? "354 envie" : linha == "." ? "250 recebido" : "250 ok");
                         if (linha == "STARTTLS")
                         {
+                            escritor.WriteLine("220 pronto");
                             SslStream cifrado = new SslStream(canal);
                             cifrado.AuthenticateAsServer(certificado);
                             leitor = new StreamReader(cifrado);
                             escritor = new StreamWriter(cifrado) { AutoFlush = true, NewLine = "\r\n" };
+                            continue;
                         }
+                        dados = linha.StartsWith("DATA");
+                        escritor.WriteLine(linha.StartsWith("EHLO") ? "250-localhost\r\n250 STARTTLS" : dados ? "354 envie" : linha == "." ? "250 recebido" : "250 ok");
                     }
                     escritor.WriteLine("221 tchau");
                 }
