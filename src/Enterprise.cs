@@ -171,7 +171,7 @@ namespace SisPon.cs
             " VALUES (@razaosocial, @cnpj, @street, @city, @state, '?dt', ?numberrep, @printername, ?biometriacod,?aluguel,?mespago);";
             // The date is written as yyyy-MM-dd, which the server reads the same under any DateStyle.
             // For example, 3 March 2024 14:05 becomes '2024-03-03 14:05:00'.
-            sql = sql.Replace("?dt", Convert.ToDateTime(dtsignup).ToString("yyyy-MM-dd HH:mm:ss"));
+            sql = sql.Replace("?dt", dtsignup.ToString("yyyy-MM-dd HH:mm:ss"));
             sql = sql.Replace("?numberrep", Convert.ToString(numberrep).Replace("'", "["));
             sql = sql.Replace("?biometriacod", biometriacod.ToString());
             sql = sql.Replace("?aluguel", aluguel.ToString());

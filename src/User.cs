@@ -79,7 +79,7 @@ namespace SisPon.cs
         public bool verifyCPF()
         {
             string sql = "SELECT * FROM tb_user WHERE cpfuser = '?cpfuser';";
-            sql = sql.Replace("?cpfuser", this.cpfuser.ToString().Replace("'", "''"));
+            sql = sql.Replace("?cpfuser", this.cpfuser.Replace("'", "''"));
 
             Banco bd = new Banco();
             DataSet result = bd.Query(sql);
@@ -138,7 +138,7 @@ namespace SisPon.cs
         public int getID()
         {
             Banco bd = new Banco();
-            return Convert.ToInt32(bd.Query("SELECT iduser FROM tb_user WHERE cpfuser = '" + this.cpfuser.ToString().Replace("'", "''") + "';").Tables[0].Rows[0][0]);
+            return Convert.ToInt32(bd.Query("SELECT iduser FROM tb_user WHERE cpfuser = '" + this.cpfuser.Replace("'", "''") + "';").Tables[0].Rows[0][0]);
         }
 
         public string getDepartament()
