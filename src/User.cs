@@ -130,9 +130,7 @@ namespace SisPon.cs
             sql = sql.Replace("?email", this.email.Replace("'", "]"));
 
             Banco bd = new Banco();
-            int result = bd.insereQuery(sql);
-
-            return result;
+            return bd.insereQuery(sql);
         }
 
         public int getID()

@@ -87,9 +87,7 @@ namespace SisPon.cs
             sql = sql.Replace("?iduser", this.iduser.ToString());
 
             Banco bd = new Banco();
-            var result = bd.Query(sql);
-
-            return result;
+            return bd.Query(sql);
         }
 
         public DataSet getWorkdayByUser() // Recuperar todos os dias de trabalho de um certo usuário.
@@ -98,9 +96,7 @@ namespace SisPon.cs
             sql = sql.Replace("?iduser", this.iduser.ToString());
 
             Banco bd = new Banco();
-            DataSet result = bd.Query(sql);
-
-            return result;
+            return bd.Query(sql);
         }
 
         public DataSet getWorkdayByUserNumbday() // recuperar dia de trabalho com e sem hora de entrada/saída.
@@ -110,9 +106,7 @@ namespace SisPon.cs
             sql = sql.Replace("?numbday", this.numbday.ToString());
 
             Banco bd = new Banco();
-            DataSet result = bd.Query(sql);
-
-            return result;
+            return bd.Query(sql);
         }
     }
 }

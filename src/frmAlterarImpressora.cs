@@ -69,7 +69,6 @@ namespace SisPon.cs
         {
             using (Font font = new Font("Verdana", 8))
             {                
-                float fontHeight = e.Graphics.MeasureString(textoimpressao, font).Height;
                 e.Graphics.DrawString(textoimpressao, font, Brushes.Black, e.MarginBounds);
             }
         }
