@@ -54,8 +54,8 @@ namespace SisPon.cs
 		/// </summary>
 		void frmAlterarImpressora_Load(object sender, EventArgs e)
 		{
-			Enterprise e1 = new Enterprise();
-			e1 = e1.getEnterprise();
+			Enterprise empresa = new Enterprise();
+			empresa = empresa.getEnterprise();
             printDialog1.ShowDialog();
 			txtImpressora.Text = printDialog1.PrinterSettings.PrinterName;
 			

@@ -51,21 +51,21 @@ namespace SisPon.cs
             numbiometria++;
 
             NBioAPI NitgenAPI = new NBioAPI();
-            uint ret1 = 0;
+            uint ret = 0;
 
-            ret1 = NitgenAPI.OpenDevice(NITGEN.SDK.NBioBSP.NBioAPI.Type.DEVICE_ID.AUTO_DETECT);
-            if (checaErro(ret1, "Open device"))
+            ret = NitgenAPI.OpenDevice(NITGEN.SDK.NBioBSP.NBioAPI.Type.DEVICE_ID.AUTO_DETECT);
+            if (checaErro(ret, "Open device"))
                 return;
 
             NBioAPI.Type.HFIR hFIR;
-            ret1 = NitgenAPI.Capture(out hFIR);
-            if (checaErro(ret1, "Capture"))
+            ret = NitgenAPI.Capture(out hFIR);
+            if (checaErro(ret, "Capture"))
                 return;
 
             NBioAPI.Type.FIR_TEXTENCODE hTextFIR;
             // Converts the capture to text so it can be stored in Biometria.FIR.
-            ret1 = NitgenAPI.GetTextFIRFromHandle(hFIR, out hTextFIR, true);
-            if (checaErro(ret1, "Get FIR"))
+            ret = NitgenAPI.GetTextFIRFromHandle(hFIR, out hTextFIR, true);
+            if (checaErro(ret, "Get FIR"))
                 return;
 
             Biometria b = new Biometria();
